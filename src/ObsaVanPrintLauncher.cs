@@ -79,7 +79,7 @@ internal static class ObsaVanPrintLauncher
         }
 
         // Falls back to the bare name, which is looked up on PATH when the process starts; if it
-        // isn't found there, Process.Start throws and the catch below reports it.
+        // isn't found there, Process.Start throws and the catch in Main reports it.
         return "javaw.exe";
     }
 }
